@@ -1,0 +1,7 @@
+namespace EvdaDex.mails
+{
+    public partial class testpage
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
