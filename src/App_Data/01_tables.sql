@@ -1,0 +1,41 @@
+-- EvdaDex database (MariaDB): tables and reference rows. Loaded before 02_procedures.sql.
+CREATE DATABASE IF NOT EXISTS EvdaDex CHARACTER SET utf8mb4;
+CREATE USER IF NOT EXISTS 'evdadex'@'localhost' IDENTIFIED BY 'evdadex';
+CREATE USER IF NOT EXISTS 'evdadex'@'127.0.0.1' IDENTIFIED BY 'evdadex';
+GRANT ALL ON EvdaDex.* TO 'evdadex'@'localhost';
+GRANT ALL ON EvdaDex.* TO 'evdadex'@'127.0.0.1';
+USE EvdaDex;
+
+CREATE TABLE IF NOT EXISTS STBL_MAIL_MASTER (
+    MAILID INT PRIMARY KEY,
+    BODY TEXT,
+    SIGNATURE TEXT
+);
+
+CREATE TABLE IF NOT EXISTS STBL_REGISTRATION (
+    REGISTRATIONID INT AUTO_INCREMENT PRIMARY KEY,
+    NAME VARCHAR(200),
+    EMAIL VARCHAR(200),
+    MOBILE VARCHAR(20),
+    PASSWORD VARCHAR(200),
+    STATUS TINYINT(1) NOT NULL DEFAULT 1,
+    USER_TOKEN VARCHAR(200),
+    USER_TOKEN_EXP DATETIME,
+    OTP_SENT INT NOT NULL DEFAULT 0,
+    OTP_SENTDATE DATETIME,
+    MOBILE_VERIFY TINYINT(1) NOT NULL DEFAULT 0,
+    MOBILE_VERI_CODE VARCHAR(10),
+    UDID VARCHAR(200),
+    DEVICE_TOKEN VARCHAR(500),
+    DEVICE_PLATFORM VARCHAR(50),
+    DEVICE_INFO VARCHAR(200),
+    IMEI VARCHAR(100),
+    LOGIN_DEVICE VARCHAR(100),
+    IPADDRESS VARCHAR(50),
+    CREATEDDATE DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    LASTLOGIN DATETIME
+);
+
+REPLACE INTO STBL_MAIL_MASTER (MAILID, BODY, SIGNATURE) VALUES
+(1, '&lt;p&gt;Dear [#UNAME],&lt;/p&gt;&lt;p&gt;We received a request to reset your password. Use the button below within two hours to choose a new one.&lt;/p&gt;[#VERIFYLINK]&lt;p&gt;If you did not ask for this, you can ignore this mail.&lt;/p&gt;',
+    '&lt;p&gt;Regards,&lt;br/&gt;The EvdaDex team&lt;/p&gt;');

@@ -1,0 +1,6 @@
+namespace EvdaDex.Classes
+{
+    public class SmsCL
+    {
+    }
+}
