@@ -16,6 +16,14 @@ cat src/App_Data/*.sql | mysql
 pkill -f TdsServer.dll || true
 nohup dotnet stubs/TdsServer/bin/Debug/net10.0/TdsServer.dll > "$RUN/tds.log" 2>&1 &
 
+# Mail: Python's own SMTP server prints every message it receives into .run/smtp.log.
+pkill -f "smtpd -n -c DebuggingServer" || true
+nohup python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:2525 >> "$RUN/smtp.log" 2>&1 &
+
+# Payments: the stand-in for PayU's payment-status API.
+pkill -f stubs/payu_status.py || true
+nohup python3 stubs/payu_status.py 8090 > "$RUN/payu.log" 2>&1 &
+
 # Web server: fastcgi-mono-server4 behind nginx.
 pkill -f fastcgi-mono-server4 || true
 pkill -f "nginx -c $RUN/nginx.conf" || true
@@ -29,6 +37,7 @@ http {
     fastcgi_temp_path $RUN;
     server {
         listen 127.0.0.1:8080;
+        underscores_in_headers on;
         root $ROOT/src;
         location / {
             include /etc/nginx/fastcgi_params;

@@ -16,6 +16,7 @@ namespace EvdaDex
 {
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
     [ValidateDataAnnotationsBehavior]
+    [System.ServiceModel.ServiceBehavior(InstanceContextMode = System.ServiceModel.InstanceContextMode.PerCall)]
     public class Games : IGames
     {
         Classes.DBFunctions objDb = new Classes.DBFunctions();

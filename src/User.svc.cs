@@ -23,6 +23,7 @@ namespace EvdaDex
 {
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
     [ValidateDataAnnotationsBehavior]
+    [System.ServiceModel.ServiceBehavior(InstanceContextMode = System.ServiceModel.InstanceContextMode.PerCall)]
     public class User : IUser
     {
         WebOperationContext ctx = WebOperationContext.Current;

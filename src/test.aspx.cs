@@ -44,7 +44,6 @@ namespace EvdaDex
 
             //mail sending starts
             SmtpClient smtpClient = new SmtpClient();
-            smtpClient.Host = "203.0.113.10";
             smtpClient.Credentials = new NetworkCredential("smtp-user@mailhost.example", "<SMTP_PASSWORD>");
             // Send blocks the page request until the server answers and throws on failure, which
             // nothing here catches.

@@ -48,3 +48,32 @@ public static class Api
         return cmd.ExecuteScalar();
     }
 }
+
+/// <summary>A new user, signed up through the service.</summary>
+public class Account
+{
+    static int next = Environment.ProcessId * 1000;
+    public readonly string Email, Mobile, Password = "secret-1";
+    public readonly string RegId, Token;
+
+    public Account()
+    {
+        int n = Interlocked.Increment(ref next);
+        Email = "user" + n + "@mail.example";
+        Mobile = "8" + n.ToString().PadLeft(9, '0');
+        Reply reply = Api.Post("/User.svc/SignUp", Details(Email, Mobile));
+        Assert.Equal(200, reply.Status);
+        RegId = reply.Json.GetProperty("REGISTRATIONID").GetString();
+        Token = reply.Json.GetProperty("USER_TOKEN").GetString();
+    }
+
+    public static object Details(string email, string mobile)
+    {
+        return new { NAME = "Ravi Kumar", EMAIL = email, MOBILE = mobile, PASSWORD = "secret-1", LOGIN_DEVICE = "phone", UDID = "udid-1", DEVICE_PLATFORM = "android", DEVICE_INFO = "tests" };
+    }
+
+    public Reply Login(string emailOrMobile, string password)
+    {
+        return Api.Post("/User.svc/User_Login", new { EMAIL_MOBILE = emailOrMobile, PASSWORD = password, LOGIN_DEVICE = "phone", UDID = "udid-1", DEVICE_PLATFORM = "android", DEVICE_INFO = "tests" });
+    }
+}

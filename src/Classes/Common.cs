@@ -55,9 +55,13 @@ namespace EvdaDex.Classes
             }
         }
 
+        /// <summary>
+        /// The USER_TOKEN header; behind FastCGI its underscore comes back as a dash.
+        /// </summary>
         public static string REG_TOKEN()
         {
-            return HEADER("USER_TOKEN");
+            string token = HEADER("USER_TOKEN");
+            return token != "" ? token : HEADER("USER-TOKEN");
         }
 
         public static string IP_ADDRESS()
