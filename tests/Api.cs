@@ -3,6 +3,8 @@ using System.Text;
 using System.Text.Json;
 using MySqlConnector;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EvdaDex.Tests;
 
 /// <summary>Calls the running site over HTTP the way the app does.</summary>
@@ -70,6 +72,12 @@ public class Account
     public static object Details(string email, string mobile)
     {
         return new { NAME = "Ravi Kumar", EMAIL = email, MOBILE = mobile, PASSWORD = "secret-1", LOGIN_DEVICE = "phone", UDID = "udid-1", DEVICE_PLATFORM = "android", DEVICE_INFO = "tests" };
+    }
+
+    /// <summary>Gives the user a paid period that has not ended.</summary>
+    public void Subscribe()
+    {
+        Api.Sql("INSERT INTO STBL_PAYMENTS (REGISTRATIONID, PACKAGEID, PAYSTATUS, PAYDATE, PAYENDDATE) SELECT REGISTRATIONID, 9101, 'SUCCESS', NOW(), NOW() + INTERVAL 30 DAY FROM STBL_REGISTRATION WHERE EMAIL = @email", ("@email", Email));
     }
 
     public Reply Login(string emailOrMobile, string password)
