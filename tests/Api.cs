@@ -54,7 +54,7 @@ public static class Api
 /// <summary>A new user, signed up through the service.</summary>
 public class Account
 {
-    static int next = Environment.ProcessId * 1000;
+    static int next = Random.Shared.Next(100_000_000, 999_000_000);
     public readonly string Email, Mobile, Password = "secret-1";
     public readonly string RegId, Token;
 
