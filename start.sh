@@ -26,7 +26,7 @@ nohup python3 stubs/payu_status.py 8090 > "$RUN/payu.log" 2>&1 &
 
 # Web server: fastcgi-mono-server4 behind nginx.
 pkill -f fastcgi-mono-server4 || true
-pkill -f "nginx -c $RUN/nginx.conf" || true
+pkill -f "nginx -c .*/.run/nginx.conf" || true
 cat > "$RUN/nginx.conf" <<CONF
 pid $RUN/nginx.pid;
 error_log $RUN/nginx-error.log;

@@ -54,7 +54,6 @@ class TdsServer
                         case 0x10: Login(reply); break;
                         case 0x01: Batch(db, message, reply); break;
                         case 0x03: Rpc(db, message, reply); break;
-                        case 0x0E: reply.Done(0xFD, 0, 0); break;
                         default: reply.Done(0xFD, 0, 0); break;
                     }
                     reply.Send(stream, 0x04);
