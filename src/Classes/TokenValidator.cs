@@ -13,10 +13,6 @@ namespace EvdaDex.Classes
         /// </summary>
         public bool IsValid(string token, int REGISTRATIONID)
         {
-            if (String.IsNullOrEmpty(token))
-            {
-                return false;
-            }
             parameters.Clear();
             parameters.Add("@REGISTRATIONID", REGISTRATIONID);
             parameters.Add("@USER_TOKEN", token);

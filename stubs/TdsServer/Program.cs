@@ -264,22 +264,10 @@ class TdsReader
                     if (type == 0x6F) return new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(v, 0)).AddMilliseconds(BitConverter.ToUInt32(v, 4) * 10 / 3.0);
                     return length == 1 ? v[0] : length == 2 ? BitConverter.ToInt16(v, 0) : length == 4 ? BitConverter.ToInt32(v, 0) : (object)BitConverter.ToInt64(v, 0);
                 }
-            case 0x6A: case 0x6C:
-                {
-                    Byte(); Byte(); int scale = Byte();
-                    int length = Byte();
-                    if (length == 0) return DBNull.Value;
-                    byte[] v = Take(length);
-                    decimal value = 0;
-                    for (int i = length - 1; i >= 1; i--) value = value * 256 + v[i];
-                    for (int i = 0; i < scale; i++) value /= 10;
-                    return v[0] == 1 ? value : -value;
-                }
-            case 0xE7: case 0xEF: case 0xA7: case 0xAF:
+            case 0xE7: case 0xEF:
                 {
                     int max = UShort();
                     Take(5);
-                    Encoding encoding = type == 0xE7 || type == 0xEF ? Encoding.Unicode : Encoding.UTF8;
                     if (max == 0xFFFF)
                     {
                         ulong total = BitConverter.ToUInt64(Take(8), 0);
@@ -291,10 +279,10 @@ class TdsReader
                             if (chunk == 0) break;
                             chunks.Write(Take(chunk));
                         }
-                        return encoding.GetString(chunks.ToArray());
+                        return Encoding.Unicode.GetString(chunks.ToArray());
                     }
                     int length = UShort();
-                    return length == 0xFFFF ? DBNull.Value : encoding.GetString(Take(length));
+                    return length == 0xFFFF ? DBNull.Value : Encoding.Unicode.GetString(Take(length));
                 }
             default:
                 throw new NotSupportedException("TDS parameter type 0x" + type.ToString("X2"));
