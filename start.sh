@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Builds the site and starts it on http://127.0.0.1:8080 (nginx + fastcgi-mono-server4), with
 # everything it needs. Stays up; with --background it returns once the site answers.
+# EXTRA_LISTEN=ADDRESS:PORT serves it on that address too.
 set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$PWD
@@ -37,6 +38,7 @@ http {
     fastcgi_temp_path $RUN;
     server {
         listen 127.0.0.1:8080;
+        ${EXTRA_LISTEN:+listen $EXTRA_LISTEN;}
         underscores_in_headers on;
         root $ROOT/src;
         location / {

@@ -43,11 +43,14 @@ namespace EvdaDex
             mailMsg.IsBodyHtml = true;
 
             //mail sending starts
-            SmtpClient smtpClient = new SmtpClient();
-            smtpClient.Credentials = new NetworkCredential("smtp-user@mailhost.example", "<SMTP_PASSWORD>");
-            // Send blocks the page request until the server answers and throws on failure, which
-            // nothing here catches.
-            smtpClient.Send(mailMsg);
+            using (SmtpClient smtpClient = new SmtpClient())
+            using (mailMsg)
+            {
+                smtpClient.Credentials = new NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SMTP_USER"].ToString(), System.Configuration.ConfigurationManager.AppSettings["SMTP_PASSWORD"].ToString());
+                // Send blocks the page request until the server answers and throws on failure, which
+                // nothing here catches; the client and the message are released either way.
+                smtpClient.Send(mailMsg);
+            }
 
             //mail sending ends
 

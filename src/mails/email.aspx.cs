@@ -35,7 +35,9 @@ namespace EvdaDex.mails
                     parameters.Clear();
                     parameters.Add("@MAILID", Request.QueryString["mailid"]);
                     dsMAIL = objDb.senddataset_Parameter("SELECT BODY, SIGNATURE FROM STBL_MAIL_MASTER WITH(NOLOCK) WHERE MAILID=@MAILID", parameters);
-                    if (dsMAIL.Tables[0].Rows.Count > 0 && !string.IsNullOrEmpty(Request.QueryString["mailid"]) && Request.QueryString["mailid"].ToString() == "1")
+                    // The reset link carries a live token, so the mail is rendered only for the site itself
+                    // (mailsCL fetches it locally, test.aspx executes it), never for an outside requester.
+                    if (Request.IsLocal && dsMAIL.Tables[0].Rows.Count > 0 && !string.IsNullOrEmpty(Request.QueryString["mailid"]) && Request.QueryString["mailid"].ToString() == "1")
                     {
                         string URL = string.Empty;
                         DataSet ds = new DataSet();
@@ -50,7 +52,7 @@ namespace EvdaDex.mails
                             URL = ConfigurationManager.AppSettings["SITE_URL"].ToString() + "/reset-password.aspx?header=false&token=" + USER;
                             URL = "<a href=" + URL + " target='_blank' style='display:block; max-width:175px; text-align:center; margin:0 auto; padding:15px 10px; background-color:#006cff; border-radius:5px; color:#ffffff; text-decoration:none;'>Reset Your Password</a>";
                         }
-                        lblbody.Text = HttpUtility.HtmlDecode(dsMAIL.Tables[0].Rows[0]["BODY"].ToString()).Replace("[#UNAME]", RNAME).Replace("[#VERIFYLINK]", URL);
+                        lblbody.Text = HttpUtility.HtmlDecode(dsMAIL.Tables[0].Rows[0]["BODY"].ToString()).Replace("[#UNAME]", HttpUtility.HtmlEncode(RNAME)).Replace("[#VERIFYLINK]", URL);
                         lblsignature.Text = HttpUtility.HtmlDecode(dsMAIL.Tables[0].Rows[0]["SIGNATURE"].ToString());
                     }
                 }
