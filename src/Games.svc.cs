@@ -1132,7 +1132,7 @@ namespace EvdaDex
                 if (GAME_SCHEDULE.GAMEDATE != 0)
                 {
                     DateTime dt = Classes.Common.UnixTimeStampToDateTime(GAME_SCHEDULE.GAMEDATE);
-                    string GAMEDATE =  dt.ToString();
+                    string GAMEDATE =  dt.ToString("s");
                     parameters.Add("@GAME_DATE", GAMEDATE);
                     logger.Error("Games.svc/gamedate: " + GAME_SCHEDULE.GAMEDATE.ToString()+";"+ GAMEDATE );
                 }

@@ -147,7 +147,7 @@ END //
 -- A date sent as text: MM/dd/yyyy (DateTime.ToString()) or yyyy-MM-dd, any time part ignored.
 CREATE OR REPLACE FUNCTION FN_DATE(p_TEXT VARCHAR(50)) RETURNS DATE DETERMINISTIC
 BEGIN
-    DECLARE v_DAY VARCHAR(50) DEFAULT SUBSTRING_INDEX(TRIM(p_TEXT), ' ', 1);
+    DECLARE v_DAY VARCHAR(50) DEFAULT SUBSTRING_INDEX(REPLACE(TRIM(p_TEXT), 'T', ' '), ' ', 1);
     IF v_DAY LIKE '%/%' THEN
         RETURN STR_TO_DATE(v_DAY, '%m/%d/%Y');
     END IF;

@@ -185,7 +185,7 @@ namespace EvdaDex.Classes
 
                 // The JSON is both appended to the configured URL and written as the request body.
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(adminURL + paramsJson);
-                request.Headers.Add("ContentType", "application/json");
+                request.ContentType = "application/json";
                 request.Method = "POST";
                 using (var streamWriter = new StreamWriter(request.GetRequestStream()))
                 {
