@@ -144,7 +144,7 @@ BEGIN
     END IF;
 END //
 
--- A date sent as text: MM/dd/yyyy (DateTime.ToString()) or yyyy-MM-dd, any time part ignored.
+-- A date sent as text: yyyy-MM-dd (DateTime.ToString("s")) or MM/dd/yyyy, any time part after ' ' or 'T' ignored.
 CREATE OR REPLACE FUNCTION FN_DATE(p_TEXT VARCHAR(50)) RETURNS DATE DETERMINISTIC
 BEGIN
     DECLARE v_DAY VARCHAR(50) DEFAULT SUBSTRING_INDEX(REPLACE(TRIM(p_TEXT), 'T', ' '), ' ', 1);
