@@ -595,7 +595,6 @@ namespace EvdaDex
 
             try
             {
-                String key = objDb.PassKeyValue;
                 String newpwd = objDb.CreatePasswordHash(CHANGE_PASSWORD.PASSWORD);
 
                 parameters.Clear();
@@ -723,7 +722,6 @@ namespace EvdaDex
 
             try
             {
-                String key = objDb.PassKeyValue;
                 String pwd = objDb.CreatePasswordHash(USER_SIGNUP.PASSWORD);
                 Boolean mobile_verify = true;
 
@@ -819,7 +817,6 @@ namespace EvdaDex
 
             try
             {
-                String key = objDb.PassKeyValue;
                 String pwd = objDb.CreatePasswordHash(USER_LOGIN.PASSWORD);
 
                 String ipaddr = Common.IP_ADDRESS();

@@ -42,7 +42,6 @@ namespace EvdaDex.Classes
         public string generate_checksum(string ORDER_ID, string CUST_ID, string TXN_AMOUNT, string MOBILE_NO, string EMAIL, string PROD_INFO)
         {
            
-            String response_value = string.Empty;
             Dictionary<string, string> paramList = new Dictionary<string, string>();
 
             paramList.Add("MID", PaytmConstants.MID);                               
@@ -108,7 +107,7 @@ namespace EvdaDex.Classes
                 paytmChecksum = CHECKSUMHASH;                                //Sent by Paytm pass same as received
                 isValideChecksum = paytm.CheckSum.verifyCheckSum(PaytmConstants.MERCHANT_KEY, paramList, paytmChecksum);   
             }
-            catch(Exception e)
+            catch(Exception)
             {
                 return isValideChecksum;
             }
@@ -123,7 +122,6 @@ namespace EvdaDex.Classes
 
             byte[] message = Encoding.UTF8.GetBytes(text);
 
-            UnicodeEncoding UE = new UnicodeEncoding();
             SHA512Managed hashString = new SHA512Managed();
             string hex = "";
             foreach (byte x in hashString.ComputeHash(message))
@@ -139,7 +137,6 @@ namespace EvdaDex.Classes
         /// </summary>
         public string transid(Int32 REGISTRATIONID)
         {
-            String response_value = string.Empty;            
             byte[] nonce = new byte[32];
             using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider())
             {
@@ -164,7 +161,6 @@ namespace EvdaDex.Classes
                 log4net.Config.XmlConfigurator.Configure();
 
 
-                String responseParams = "";
                 string adminURL = ConfigurationManager.AppSettings["PAYTM_PaystatusAPI"].ToString();
 
                 Dictionary<String, String> parameters = new Dictionary<String, String>();
@@ -242,7 +238,6 @@ namespace EvdaDex.Classes
 
             byte[] message = Encoding.UTF8.GetBytes(text);
 
-            UnicodeEncoding UE = new UnicodeEncoding();
             SHA512Managed hashString = new SHA512Managed();
             string hex = "";
             foreach (byte x in hashString.ComputeHash(message))
@@ -255,7 +250,6 @@ namespace EvdaDex.Classes
         public string get_Hash(string TRANSACTIONID, string PAYAMOUNT, string PRODUCTINFO, string NAME, string EMAIL, string UDF1)
         {
             string hash_string = string.Empty;            
-            String response_value = string.Empty;
 
             // PAYU_hashSequence, split on '|', sets the field order. Names not handled below add
             // nothing, not even a separator.
@@ -356,7 +350,6 @@ namespace EvdaDex.Classes
 
         public string transid(Int32 REGISTRATIONID)
         {
-            String response_value = string.Empty;            
             byte[] nonce = new byte[32];
             using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider())
             {

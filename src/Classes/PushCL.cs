@@ -7,7 +7,6 @@ using System.Net;
 using System.Web;
 using System.IO;
 using System.Text;
-using System.Web.Script.Serialization;
 using System.Configuration;
 using Newtonsoft.Json;
 
@@ -91,8 +90,6 @@ namespace EvdaDex.Classes
                 requestfordevice.KeepAlive = true;
                 requestfordevice.Method = "POST";
                 requestfordevice.ContentType = "application/json";
-
-                var serializer = new JavaScriptSerializer();
 
                 //WITH SPLIT 
                 List<string> result = DEVICE_TOKEN.Split(',').ToList();
