@@ -1,5 +1,3 @@
-#pragma warning restore CS1591
-
 using System;
 using System.Collections;
 using System.Collections.Generic;
