@@ -260,11 +260,9 @@ namespace EvdaDex
             {
                 try
                 {
-                    DataSet dsPayment = new DataSet();
-
                     parameters.Clear();
                     parameters.Add("@PAYMENTID", VERIFY_ORDER.PAYMENTID);
-                    dsPayment = objDb.senddataset_Parameter("SELECT PAY_TOKEN, TRANSACTIONID, PAYAMOUNT FROM STBL_PAYMENTS WITH(NOLOCK) WHERE PAYMENTID=@PAYMENTID", parameters);
+                    DataSet dsPayment = objDb.senddataset_Parameter("SELECT PAY_TOKEN, TRANSACTIONID, PAYAMOUNT FROM STBL_PAYMENTS WITH(NOLOCK) WHERE PAYMENTID=@PAYMENTID", parameters);
 
                     if (dsPayment.Tables[0].Rows.Count == 0)
                     {
@@ -275,11 +273,8 @@ namespace EvdaDex
 
                     dynamic objPayStatus = objDb.PayU_CheckPayment(VERIFY_ORDER.TRANSACTIONID);
 
-                    String txnid = "";
-                    String status = "";
-
-                    txnid = objPayStatus.SelectToken("result[0].merchantTransactionId");
-                    status = objPayStatus.SelectToken("result[0].postBackParam.status");
+                    String txnid = objPayStatus.SelectToken("result[0].merchantTransactionId");
+                    String status = objPayStatus.SelectToken("result[0].postBackParam.status");
 
                     if (txnid == VERIFY_ORDER.TRANSACTIONID && status.ToLower() == "success")
                     {
@@ -373,11 +368,9 @@ namespace EvdaDex
 
             if (CREATE_ORDER.PAY_METHOD == 1 && CREATE_ORDER.PAY_TYPE == 1)
             {
-                DataSet dsUserDetails = new DataSet();
-
                 parameters.Clear();
                 parameters.Add("@REGISTRATIONID", REGID);
-                dsUserDetails = objDb.senddataset_Parameter("SELECT NAME, EMAIL, MOBILE FROM STBL_REGISTRATION WITH(NOLOCK) WHERE REGISTRATIONID=@REGISTRATIONID", parameters);
+                DataSet dsUserDetails = objDb.senddataset_Parameter("SELECT NAME, EMAIL, MOBILE FROM STBL_REGISTRATION WITH(NOLOCK) WHERE REGISTRATIONID=@REGISTRATIONID", parameters);
 
                 if (dsUserDetails.Tables[0].Rows.Count == 0)
                 {
@@ -387,13 +380,10 @@ namespace EvdaDex
 
                 try
                 {
-                    String transactionid = string.Empty;
-                    String hash = string.Empty;
-
                     String PRODUCT_INFO = "Subscription-" + CREATE_ORDER.PROD_INFO;
 
-                    transactionid = objPAYU.transid(REGID);
-                    hash = objPAYU.get_Hash(transactionid, CREATE_ORDER.PAYAMOUNT, PRODUCT_INFO, dsUserDetails.Tables[0].Rows[0]["NAME"].ToString(), dsUserDetails.Tables[0].Rows[0]["EMAIL"].ToString(), "1");
+                    String transactionid = objPAYU.transid(REGID);
+                    String hash = objPAYU.get_Hash(transactionid, CREATE_ORDER.PAYAMOUNT, PRODUCT_INFO, dsUserDetails.Tables[0].Rows[0]["NAME"].ToString(), dsUserDetails.Tables[0].Rows[0]["EMAIL"].ToString(), "1");
 
                     parameters.Clear();
                     parameters.Add("@PAYMENTID", 0);
@@ -766,10 +756,8 @@ namespace EvdaDex
                     return objData;
                 }
 
-                String tok = string.Empty;
-
                 TokenBuilder tb = new TokenBuilder();
-                tok = tb.Build_New(Convert.ToInt32(dsResult.Tables[0].Rows[0]["REGISTRATIONID"].ToString()));
+                String tok = tb.Build_New(Convert.ToInt32(dsResult.Tables[0].Rows[0]["REGISTRATIONID"].ToString()));
 
                 parameters.Clear();
                 parameters.Add("@REGISTRATIONID", Convert.ToInt32(dsResult.Tables[0].Rows[0]["REGISTRATIONID"].ToString()));
@@ -849,10 +837,8 @@ namespace EvdaDex
                     }
                     else
                     {
-                        String tok = string.Empty;
-
                         TokenBuilder tb = new TokenBuilder();
-                        tok = tb.Build_New(Convert.ToInt32(dsResult.Tables[0].Rows[0]["REGISTRATIONID"].ToString()));
+                        String tok = tb.Build_New(Convert.ToInt32(dsResult.Tables[0].Rows[0]["REGISTRATIONID"].ToString()));
 
                         parameters.Clear();
                         parameters.Add("@REGISTRATIONID", Convert.ToInt32(dsResult.Tables[0].Rows[0]["REGISTRATIONID"].ToString()));

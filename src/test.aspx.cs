@@ -36,9 +36,7 @@ namespace EvdaDex
             // passing true keeps the query string and form values.
             HttpContext.Current.Server.Execute("~/mails/email.aspx?rid="+"1"+"&mailid=1", htmlWrite,true);
 
-            string strHTMLContent = string.Empty;
-            strHTMLContent = stringWrite.ToString();
-            mailMsg.Body = strHTMLContent;
+            mailMsg.Body = stringWrite.ToString();
             // The rendered output is HTML markup.
             mailMsg.IsBodyHtml = true;
 

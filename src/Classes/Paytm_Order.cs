@@ -82,7 +82,6 @@ namespace EvdaDex.Classes
         {
 
             Dictionary<string, string> paramList = new Dictionary<string, string>();
-            String paytmChecksum = "";
             bool isValideChecksum = false;
 
 
@@ -104,8 +103,7 @@ namespace EvdaDex.Classes
                 paramList.Add("GATEWAYNAME", GATEWAYNAME);                     
                 paramList.Add("RESPMSG", RESPMSG);
                   
-                paytmChecksum = CHECKSUMHASH;                                //Sent by Paytm pass same as received
-                isValideChecksum = paytm.CheckSum.verifyCheckSum(PaytmConstants.MERCHANT_KEY, paramList, paytmChecksum);   
+                isValideChecksum = paytm.CheckSum.verifyCheckSum(PaytmConstants.MERCHANT_KEY, paramList, CHECKSUMHASH);   //Sent by Paytm pass same as received
             }
             catch(Exception)
             {
@@ -257,7 +255,6 @@ namespace EvdaDex.Classes
 
             // Each known field adds its value plus '|', and the salt closes the string, e.g.
             // KEY|TXN1|10.0|...|SALT.
-            hash_string = "";
             foreach (string hash_var in hashVarsSeq)
             {
 
@@ -295,47 +292,38 @@ namespace EvdaDex.Classes
                 {                    
                     // udf2 to udf10 contribute only an empty value and '|', so the request must
                     // send them empty.
-                    hash_string = hash_string ?? "";
                     hash_string = hash_string + "|";
                 }
                 else if (hash_var == "udf3")
                 {                    
-                    hash_string = hash_string ?? "";
                     hash_string = hash_string + "|";
                 }
                 else if (hash_var == "udf4")
                 {                    
-                    hash_string = hash_string ?? "";
                     hash_string = hash_string + "|";
                 }
                 else if (hash_var == "udf5")
                 {
-                    hash_string = hash_string ?? "";                    
                     hash_string = hash_string + "|";
                 }
                 else if (hash_var == "udf6")
                 {
-                    hash_string = hash_string ?? "";                    
                     hash_string = hash_string + "|";
                 }
                 else if (hash_var == "udf7")
                 {
-                    hash_string = hash_string ?? "";                    
                     hash_string = hash_string + "|";
                 }
                 else if (hash_var == "udf8")
                 {
-                    hash_string = hash_string ?? "";                    
                     hash_string = hash_string + "|";
                 }
                 else if (hash_var == "udf9")
                 {
-                    hash_string = hash_string ?? "";                    
                     hash_string = hash_string + "|";
                 }
                 else if (hash_var == "udf10")
                 {
-                    hash_string = hash_string ?? "";                    
                     hash_string = hash_string + "|";
                 }                 
 
@@ -343,9 +331,7 @@ namespace EvdaDex.Classes
             // The salt is appended last, with no trailing '|'.
             hash_string += ConfigurationManager.AppSettings["PAYU_SALT"];
 
-            String hash = Generatehash512(hash_string).ToLower();          
-
-            return hash;
+            return Generatehash512(hash_string).ToLower();
         }
 
         public string transid(Int32 REGISTRATIONID)

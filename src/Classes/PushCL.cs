@@ -60,11 +60,10 @@ namespace EvdaDex.Classes
             objDb.ExecuteQry_Parameter("IF EXISTS (SELECT * FROM STBL_REGISTRATION_CHILD1 WHERE REGISTRATIONID=@REGISTRATIONID) BEGIN UPDATE STBL_REGISTRATION_CHILD1 SET BADGE_COUNT = ISNULL(BADGE_COUNT,0)+1 WHERE REGISTRATIONID=@REGISTRATIONID END ELSE BEGIN INSERT INTO STBL_REGISTRATION_CHILD1 (REGISTRATIONID, BADGE_COUNT) VALUES (@REGISTRATIONID, 1) END", parameters);
 
             //SEND PUSH
-                DataSet dsPush = new DataSet();
                 // Cleared so the select binds only @REGISTRATIONID.
                 parameters.Clear();
                 parameters.Add("@REGISTRATIONID", REGISTRATIONID);
-                dsPush = objDb.senddataset_Parameter("SELECT ISNULL(BADGE_COUNT,0) BADGE_COUNT FROM STBL_REGISTRATION_CHILD1 WHERE REGISTRATIONID=@REGISTRATIONID", parameters);
+                DataSet dsPush = objDb.senddataset_Parameter("SELECT ISNULL(BADGE_COUNT,0) BADGE_COUNT FROM STBL_REGISTRATION_CHILD1 WHERE REGISTRATIONID=@REGISTRATIONID", parameters);
                 string BADGE = "";
                 // With no row, BADGE stays "" and is sent that way.
                 if (dsPush.Tables[0].Rows.Count > 0)

@@ -42,9 +42,7 @@ namespace EvdaDex.Classes
 
         public string Build_New(int creds)
         {
-            var token = string.Empty;
-            token = BuildSecureToken(100);
-            return token;
+            return BuildSecureToken(100);
 
         }
     }

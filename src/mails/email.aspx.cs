@@ -27,23 +27,20 @@ namespace EvdaDex.mails
                 {
                     string RNAME = string.Empty;
                     string REMAIL = string.Empty;
-                    string _Id = string.Empty;
                     string USER = string.Empty;
 
-                    _Id = Request.QueryString["rid"];
-                    DataSet dsMAIL = new DataSet();
+                    string _Id = Request.QueryString["rid"];
                     parameters.Clear();
                     parameters.Add("@MAILID", Request.QueryString["mailid"]);
-                    dsMAIL = objDb.senddataset_Parameter("SELECT BODY, SIGNATURE FROM STBL_MAIL_MASTER WITH(NOLOCK) WHERE MAILID=@MAILID", parameters);
+                    DataSet dsMAIL = objDb.senddataset_Parameter("SELECT BODY, SIGNATURE FROM STBL_MAIL_MASTER WITH(NOLOCK) WHERE MAILID=@MAILID", parameters);
                     // The reset link carries a live token, so the mail is rendered only for the site itself
                     // (mailsCL fetches it locally, test.aspx executes it), never for an outside requester.
                     if (Request.IsLocal && dsMAIL.Tables[0].Rows.Count > 0 && !string.IsNullOrEmpty(Request.QueryString["mailid"]) && Request.QueryString["mailid"].ToString() == "1")
                     {
                         string URL = string.Empty;
-                        DataSet ds = new DataSet();
                         parameters.Clear();
                         parameters.Add("@REGISTRATIONID", _Id);
-                        ds = objDb.senddataset_Parameter("SELECT NAME, EMAIL FROM STBL_REGISTRATION WITH(NOLOCK) WHERE REGISTRATIONID=@REGISTRATIONID", parameters);
+                        DataSet ds = objDb.senddataset_Parameter("SELECT NAME, EMAIL FROM STBL_REGISTRATION WITH(NOLOCK) WHERE REGISTRATIONID=@REGISTRATIONID", parameters);
                         if (ds.Tables[0].Rows.Count > 0)
                         {
                             RNAME = HttpUtility.HtmlDecode(ds.Tables[0].Rows[0]["NAME"].ToString());
