@@ -75,7 +75,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Games_LiveUpcoming: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Games_LiveUpcoming: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -120,7 +120,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Games_LiveTeams: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Games_LiveTeams: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -169,7 +169,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Games_News: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Games_News: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -269,7 +269,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Point_Table: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Point_Table: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -357,7 +357,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Home_Screen: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Home_Screen: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -404,7 +404,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Game_MOS: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Game_MOS: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -485,7 +485,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Player_Info: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Player_Info: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -600,7 +600,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Player_Info: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Player_Info: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -638,7 +638,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Game_MOM: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Game_MOM: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -677,7 +677,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Live_On: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Live_On: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -723,7 +723,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Game_Info: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Game_Info: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -767,7 +767,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Games_Prediction: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Games_Prediction: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -812,7 +812,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Games_FancyOdds: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Games_FancyOdds: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -860,7 +860,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Games_Odds: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Games_Odds: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -959,7 +959,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Game_Scorecard: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Game_Scorecard: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -1057,7 +1057,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Game_Scorecardv1: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Game_Scorecardv1: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -1109,7 +1109,7 @@ namespace EvdaDex
             {
                 Model.Add(new Classes.CLS_Games_Schedules
                 {
-                    _Error = ex.Message.ToString()
+                    _Error = ex.Message
                 });
                 return Model;
             }
@@ -1171,7 +1171,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Game_Schedules_ListV1: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Game_Schedules_ListV1: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;
@@ -1213,9 +1213,9 @@ namespace EvdaDex
             {
                 Model.Add(new Classes.CLS_Live_Feeds
                 {
-                    _Error = ex.Message.ToString()
+                    _Error = ex.Message
                 });
-                logger.Error("Games.svc/Live_Feeds_List: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("Games.svc/Live_Feeds_List: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;

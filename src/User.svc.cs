@@ -87,7 +87,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("User.svc/Forgot_Pwd: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("User.svc/Forgot_Pwd: " + ex.Message + "::" + ex.StackTrace);
                 return objOp;
             }
 
@@ -151,7 +151,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("User.svc/User_Profile: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("User.svc/User_Profile: " + ex.Message + "::" + ex.StackTrace);
                 return objOp;
             }
 
@@ -232,7 +232,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("UserV1.svc/User_SubscriptionPayments: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("UserV1.svc/User_SubscriptionPayments: " + ex.Message + "::" + ex.StackTrace);
                 return objOp;
             }
 
@@ -322,7 +322,7 @@ namespace EvdaDex
                 catch (Exception ex)
                 {
                     ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                    logger.Error("User.svc/Verify_PAYMENT-Subscribe-PayU: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                    logger.Error("User.svc/Verify_PAYMENT-Subscribe-PayU: " + ex.Message + "::" + ex.StackTrace);
                     return objOp;
                 }
             }
@@ -347,7 +347,7 @@ namespace EvdaDex
 
             parameters.Clear();
             parameters.Add("@REGISTRATIONID", REGID);
-            String REGEMAIL = objDb.SendValue_Parameter("SELECT EMAIL FROM STBL_REGISTRATION WITH(NOLOCK) WHERE REGISTRATIONID=@REGISTRATIONID AND STATUS=1", parameters).ToString().Trim();
+            String REGEMAIL = objDb.SendValue_Parameter("SELECT EMAIL FROM STBL_REGISTRATION WITH(NOLOCK) WHERE REGISTRATIONID=@REGISTRATIONID AND STATUS=1", parameters).Trim();
             if (REGEMAIL == "")
             {
                 ctx.OutgoingResponse.StatusCode = (HttpStatusCode)214;
@@ -432,7 +432,7 @@ namespace EvdaDex
                 catch (Exception ex)
                 {
                     ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                    logger.Error("User.svc/Create_PAYMENT-Subscription-PayU: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                    logger.Error("User.svc/Create_PAYMENT-Subscription-PayU: " + ex.Message + "::" + ex.StackTrace);
                     return objOp;
                 }
             }
@@ -472,7 +472,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("User.svc/User_Subscription_Status: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("User.svc/User_Subscription_Status: " + ex.Message + "::" + ex.StackTrace);
                 return objOp;
             }
 
@@ -553,7 +553,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("User.svc/User_Subscription: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("User.svc/User_Subscription: " + ex.Message + "::" + ex.StackTrace);
                 return objOp;
             }
 
@@ -618,7 +618,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("User.svc/Change_Password: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("User.svc/Change_Password: " + ex.Message + "::" + ex.StackTrace);
                 return objData;
             }
 
@@ -690,7 +690,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("User.svc/Verify_Mobile: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("User.svc/Verify_Mobile: " + ex.Message + "::" + ex.StackTrace);
                 return objData;
             }
 
@@ -783,7 +783,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("User.svc/SignUp: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("User.svc/SignUp: " + ex.Message + "::" + ex.StackTrace);
                 return objData;
             }
 
@@ -859,7 +859,7 @@ namespace EvdaDex
                             objData.MOBILE_OTP = dsResult.Tables[0].Rows[0]["MOBILE_VERI_CODE"].ToString();
                         }
 
-                        objData.PASSWORD_SET = (dsResult.Tables[0].Rows[0]["PASSWORD"].ToString() == "" ? 0 : 1) == 0 ? false : true;
+                        objData.PASSWORD_SET = dsResult.Tables[0].Rows[0]["PASSWORD"].ToString() != "";
 
                         objData.SERVER_DATETIME = Common.GetUTCdatetime_epoch();
                         objData.USER_TOKEN = tok;
@@ -884,7 +884,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("User.svc/User_Login: " + ex.Message.ToString() + "::" + ex.StackTrace.ToString());
+                logger.Error("User.svc/User_Login: " + ex.Message + "::" + ex.StackTrace);
                 return objData;
             }
 

@@ -34,7 +34,7 @@ namespace EvdaDex
             HtmlTextWriter htmlWrite =new HtmlTextWriter(stringWrite);
             // Renders the page into the writer in-process; its output becomes the mail body, and
             // passing true keeps the query string and form values.
-            HttpContext.Current.Server.Execute("~/mails/email.aspx?rid="+"1"+"&mailid=1", htmlWrite,true);
+            HttpContext.Current.Server.Execute("~/mails/email.aspx?rid=1&mailid=1", htmlWrite,true);
 
             mailMsg.Body = stringWrite.ToString();
             // The rendered output is HTML markup.

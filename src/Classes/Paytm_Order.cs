@@ -140,7 +140,7 @@ namespace EvdaDex.Classes
             {
                 rng.GetBytes(nonce);
             }
-            string transid = Generatehash512(Convert.ToBase64String(nonce) + REGISTRATIONID.ToString() + DateTime.Now.ToString() + DateTime.Now.Millisecond.ToString()).ToString().Substring(0, 20);            
+            string transid = Generatehash512(Convert.ToBase64String(nonce) + REGISTRATIONID.ToString() + DateTime.Now.ToString() + DateTime.Now.Millisecond.ToString()).Substring(0, 20);            
             System.Threading.Thread.Sleep(10);
             return transid;
 
@@ -205,13 +205,13 @@ namespace EvdaDex.Classes
                 using (var responseReader = new StreamReader(((HttpWebResponse)e.Response).GetResponseStream()))
                 {
                     string jsonString = responseReader.ReadToEnd();
-                    return (jsonString);
+                    return jsonString;
                 }
             }
             catch (Exception e)
             {
               
-                return e.Message.ToString();
+                return e.Message;
             }
 
 
@@ -341,7 +341,7 @@ namespace EvdaDex.Classes
             {
                 rng.GetBytes(nonce);
             }
-            string transid = Generatehash512(Convert.ToBase64String(nonce) + REGISTRATIONID.ToString() + DateTime.Now.ToString() + DateTime.Now.Millisecond.ToString()).ToString().Substring(0, 20);            
+            string transid = Generatehash512(Convert.ToBase64String(nonce) + REGISTRATIONID.ToString() + DateTime.Now.ToString() + DateTime.Now.Millisecond.ToString()).Substring(0, 20);            
             System.Threading.Thread.Sleep(10);
             return transid;
 

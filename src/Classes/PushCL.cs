@@ -100,7 +100,7 @@ namespace EvdaDex.Classes
                 string[] devicetoken = new string[count];
                 for (int counter = 0; counter < count; counter++)
                 {
-                        devicetoken[counter] = result[counter].ToString();
+                        devicetoken[counter] = result[counter];
                 }
 
 

@@ -35,7 +35,7 @@ namespace EvdaDex.mails
                     DataSet dsMAIL = objDb.senddataset_Parameter("SELECT BODY, SIGNATURE FROM STBL_MAIL_MASTER WITH(NOLOCK) WHERE MAILID=@MAILID", parameters);
                     // The reset link carries a live token, so the mail is rendered only for the site itself
                     // (mailsCL fetches it locally, test.aspx executes it), never for an outside requester.
-                    if (Request.IsLocal && dsMAIL.Tables[0].Rows.Count > 0 && !string.IsNullOrEmpty(Request.QueryString["mailid"]) && Request.QueryString["mailid"].ToString() == "1")
+                    if (Request.IsLocal && dsMAIL.Tables[0].Rows.Count > 0 && !string.IsNullOrEmpty(Request.QueryString["mailid"]) && Request.QueryString["mailid"] == "1")
                     {
                         string URL = string.Empty;
                         parameters.Clear();
