@@ -485,7 +485,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("Games.svc/Player_Info: " + ex.Message + "::" + ex.StackTrace);
+                logger.Error("Games.svc/Game_Squad: " + ex.Message + "::" + ex.StackTrace);
                 return Model;
             }
             return Model;

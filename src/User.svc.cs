@@ -232,7 +232,7 @@ namespace EvdaDex
             catch (Exception ex)
             {
                 ctx.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
-                logger.Error("UserV1.svc/User_SubscriptionPayments: " + ex.Message + "::" + ex.StackTrace);
+                logger.Error("User.svc/User_SubscriptionPayments: " + ex.Message + "::" + ex.StackTrace);
                 return objOp;
             }
 
