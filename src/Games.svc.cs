@@ -567,8 +567,6 @@ namespace EvdaDex
                         }
                     }
 
-                    Model.PNAME = HttpUtility.HtmlDecode(ds.Tables[0].Rows[0]["PNAME"].ToString());
-                    Model.PIMAGE = ds.Tables[0].Rows[0]["PIMAGE"].ToString() == "" ? "" : ConfigurationManager.AppSettings["players"].ToString() + ds.Tables[0].Rows[0]["PIMAGE"].ToString() + "?alt=media";
                     Model.DOB = Classes.Common.GetUTCdatetime_custom_epoch(Convert.ToDateTime(ds.Tables[0].Rows[0]["DOB"]));
                     Model.BIRTH_PLACE = HttpUtility.HtmlDecode(ds.Tables[0].Rows[0]["BIRTH_PLACE"].ToString());
                     Model.HEIGHT = ds.Tables[0].Rows[0]["HEIGHT"].ToString();
